@@ -70,6 +70,7 @@ namespace WebExeLauncher
             RegistryKey app_key;
 
             regKey = Registry.ClassesRoot.OpenSubKey(UrlProtocol, true);
+            if (regKey != null) regKey.Close();
             returnValue = true;
             // 생성
             regKey = Registry.ClassesRoot.CreateSubKey(UrlProtocol);
@@ -80,11 +81,12 @@ namespace WebExeLauncher
 
             app_key = regKey.CreateSubKey(@"shell\open\command");
 
-            // The path is quoted so spaces in the install folder survive; %1 passes the full link
-            // text to the launcher.
-            app_key.SetValue("", "\"" + strPath + "\" %1");
+            // The path and %1 are quoted so spaces in the install folder survive and the full link
+            // text reaches the launcher as one argument.
+            app_key.SetValue("", "\"" + strPath + "\" \"%1\"");
 
             app_key.Close();
+            regKey.Close();
 
             return returnValue;
         }

@@ -35,9 +35,9 @@ namespace WebExeLauncher
             string strOnNetInstalled = Convert.ToString(reg.GetValue("Execute"));
             string strOnNetInstalledFolder = Convert.ToString(reg.GetValue("InstallPath"));
 
-            UrlProtocolWork objRegDll = new UrlProtocolWork();
+            UrlProtocolWork objUrlProtocolWork = new UrlProtocolWork();
 
-            objRegDll.RegisterUrlProtocol(strOnNetInstalledFolder + @"\GemFighterLauncher.exe");
+            objUrlProtocolWork.RegisterUrlProtocol(strOnNetInstalledFolder + @"\GemFighterLauncher.exe");
 
             //////////////////////////////////////////////////////////////////////////////////////////////////////////
             // 웹에서 실행시키기 위해 레지스트리 Data 경로 변경
